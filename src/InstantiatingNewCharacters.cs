@@ -1,0 +1,92 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Spawns enemy waves. A new wave starts once NoOfEnemies drops to zero, and the wave size grows by
+/// one per timeLimit, up to maxEnemies.
+/// </summary>
+public class InstantiatingNewCharacters : MonoBehaviour {
+
+	public float timeCounter;
+	public float timeLimit;
+
+	public GameObject character1;
+	public GameObject character2;
+	public GameObject character3;
+	public GameObject character4;
+
+	/// <summary>
+	/// Static so other scripts can change the count. Start resets it because statics survive scene
+	/// loads.
+	/// </summary>
+	public static int NoOfEnemies;
+	public int maxEnemies;
+	private int maxEnemiesInAWave;
+
+	bool increaseLevel;
+
+	int tempVar;
+
+
+	// Use this for initialization
+	void Start () {
+		maxEnemiesInAWave = 1;
+		increaseLevel = false;
+		NoOfEnemies = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		timeCounter += Time.deltaTime;
+
+		// increaseLevel becomes true only after a wave spawns, so the size grows at most once per
+		// wave.
+		if (timeCounter >= timeLimit && increaseLevel) {
+			if(maxEnemiesInAWave<maxEnemies){
+				maxEnemiesInAWave++;
+				increaseLevel=false;
+			}
+			timeCounter = 0.0f;
+		}
+
+
+		if (NoOfEnemies <= 0) {
+				for (int i=0; i<maxEnemiesInAWave; i++) {
+						StartCoroutine(createEnemy());
+						// Counted at once, although the enemy appears 0.5 s later, so the check
+						// above cannot start another wave in the meantime.
+						NoOfEnemies++;
+						increaseLevel = true;
+				}
+		}
+	
+	}
+
+	IEnumerator createEnemy(){
+		
+		yield return new WaitForSeconds (0.5f);
+		// Gives 1 to 4, one per character prefab.
+		int tempVar1 =  Random.Range (1, 5);
+		
+		while (tempVar == tempVar1) {
+			tempVar1 = Random.Range(1, 5);
+			tempVar = tempVar1;
+		}
+
+		switch (tempVar1) {
+			case 1: Instantiate (character1, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			break;
+			
+			case 2: Instantiate(character2, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			break;
+			
+			case 3: Instantiate(character3, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			break;
+			
+			case 4: Instantiate(character4, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			break;
+		}
+
+	}
+}
