@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's static state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the example does, on a fresh player, and drives it with the example's
+/// commands.
+/// </summary>
+public static class Play
+{
+	static StringWriter output;
+
+	/// <summary>
+	/// A fresh run at the splash scene, then the given level if there is one.
+	/// </summary>
+	public static void Start (string level = null)
+	{
+		Engine.Reset();
+		UnityEngine.Random.seed = 1;
+		output = new StringWriter();
+		Console.SetOut(output);
+		Scenes.Start();
+		if (level != null)
+			Engine.Load(level);
+	}
+
+	public static void Run (params string[] lines)
+	{
+		foreach (string line in lines)
+			Commands.Run(line);
+	}
+
+	/// <summary>
+	/// What the game printed since the last call.
+	/// </summary>
+	public static string Printed ()
+	{
+		string text = output.ToString();
+		output.GetStringBuilder().Clear();
+		return text;
+	}
+
+	public static T Find<T> (string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+}
