@@ -53,20 +53,22 @@ public class InstantiateTiger : MonoBehaviour {
 			
 			if(NOOFTIGERSLEFT==4){
 				// Lerp with t = 1 returns the target directly. With maxHealthWidth 100, the widths
-				// step 80, 60, about 25, 20, then 0.
+				// step 80, 60, 40, 20, then 0.
 				tempRect.width = Mathf.Lerp (tempRect.width, maxHealthWidth - (maxHealthWidth / 5), 1.0f); 
 				healthGUI.pixelInset = tempRect;
 				Instantiate(Tigers[0],instantionPos[0].position,Quaternion.identity);
 			}else if(NOOFTIGERSLEFT==3){
+				hurryUpSave.SetBool("Zoom",true);
 				StartCoroutine(stopAnimation(hurryUpSave));
 				tempRect.width = Mathf.Lerp (tempRect.width, maxHealthWidth - (maxHealthWidth / 2.5f), 1.0f); 
 				healthGUI.pixelInset = tempRect;
 				Instantiate(Tigers[1],instantionPos[1].position,Quaternion.identity);
 			}else if(NOOFTIGERSLEFT==2){
-				tempRect.width = Mathf.Lerp (tempRect.width, maxHealthWidth - (maxHealthWidth / 1.333f), 1.0f); 
+				tempRect.width = Mathf.Lerp (tempRect.width, maxHealthWidth - (maxHealthWidth / 1.6666667f), 1.0f); 
 				healthGUI.pixelInset = tempRect;
 				Instantiate(Tigers[2],instantionPos[2].position,Quaternion.identity);
 			}else if(NOOFTIGERSLEFT==1){
+				hurryUpSave.SetBool("Zoom",true);
 				StartCoroutine(stopAnimation(hurryUpSave));
 				tempRect.width = Mathf.Lerp (tempRect.width, maxHealthWidth - (maxHealthWidth / 1.25f), 1.0f); 
 				healthGUI.pixelInset = tempRect;

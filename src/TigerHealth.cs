@@ -34,8 +34,8 @@ public class TigerHealth : MonoBehaviour {
 			SoundScript.Instance.PlayTigerClip();
 			BloodExecuteOnce = false;
 		}
-		// Death needs health below zero, so a 10-health tiger dies on its eleventh hit.
-		if(HEALTH < 0 && ExecuteOnce)
+		// Death comes when health reaches zero, so a 10-health tiger dies on its tenth hit.
+		if(HEALTH <= 0 && ExecuteOnce)
 		{
 			HEALTH = 0;
 			dead = true;
