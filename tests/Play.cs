@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -47,5 +49,29 @@ public static class Play
 	public static T Find<T> (string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	/// <summary>
+	/// The active objects with that tag.
+	/// </summary>
+	public static List<GameObject> Tagged (string tag)
+	{
+		return Engine.objects.FindAll(obj => obj.tag == tag && obj.activeInHierarchy);
+	}
+
+	/// <summary>
+	/// The screen point over a place in the game's world, "X Y".
+	/// </summary>
+	public static string At (Vector3 world)
+	{
+		return ((world.x + 4f) * 100f).ToString(CultureInfo.InvariantCulture) + " " + ((world.y + 3f) * 80f).ToString(CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
+	/// Aims with the mouse at the object and fires once.
+	/// </summary>
+	public static void Shoot (GameObject target)
+	{
+		Run("mouse " + At(target.transform.position), "wait 0.1", "key Space", "wait 0.1");
 	}
 }
