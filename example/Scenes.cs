@@ -8,8 +8,8 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	public const int EnemyLayer = 8;
-	public const int TigerLayer = 9;
+	const int EnemyLayer = 8;
+	const int TigerLayer = 9;
 
 	public static void Start ()
 	{

@@ -173,9 +173,11 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void FourEnemiesInOneBlastShowTheSuperShotUnlessATigerIsHit ()
+	public void FourEnemiesInOneBlastShowTheSuperShotUnlessATigerIsHitWhileOthersAreLeft ()
 	{
-		foreach (bool tigerNear in new[] { false, true }) {
+		// where the tiger stands, and how many are left
+		float[][] cases = { new[] { 3f, 5f }, new[] { 0f, 5f }, new[] { 0f, 1f } };
+		foreach (float[] c in cases) {
 			Play.Start("gamePlay");
 			Play.Run("wait 4.6");
 			GameObject barrel = Assert.Single(Play.Tagged("Explosion"));
@@ -184,12 +186,14 @@ public class PlayTests
 			enemy.transform.position = new Vector3(1f, -0.5f, 0f);
 			for (int i = 0; i < 4; i++)
 				Object.Instantiate(enemy, new Vector3(-0.6f + i * 0.4f, -0.5f, 0f), Quaternion.identity);
-			GameObject.Find("tiger1").transform.position = new Vector3(tigerNear ? 0f : 3f, -2f, 0f);
+			GameObject.Find("tiger1").transform.position = new Vector3(c[0], -2f, 0f);
+			InstantiateTiger.NOOFTIGERSLEFT = (int)c[1];
 			Play.Shoot(barrel);
 			Assert.Equal(4, barrel.GetComponent<KillingExplosion>().enemyCount);
 			Assert.True(enemy.collider2D.enabled);
-			Assert.Equal(!tigerNear, Play.Find<Animator>("SUPERSHOT").GetBool("Zoom"));
-			Assert.Equal(tigerNear, Play.Find<Animator>("DONTKILLTIGERS").GetBool("Zoom"));
+			bool warned = c[0] == 0f && c[1] > 1f;
+			Assert.Equal(!warned, Play.Find<Animator>("SUPERSHOT").GetBool("Zoom"));
+			Assert.Equal(warned, Play.Find<Animator>("DONTKILLTIGERS").GetBool("Zoom"));
 		}
 	}
 
