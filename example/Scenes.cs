@@ -154,7 +154,7 @@ public static class Scenes
 		KillingExplosion blast = barrel.AddComponent<KillingExplosion>();
 		blast.enemyLayer = (1 << EnemyLayer) | (1 << TigerLayer);
 		blast.targetX = -5f;
-		Scroll(barrel, 0.5f);
+		Scroll(barrel);
 		InstantiatingNewExplosionObjects barrels = Make("barrelSpawner", 0f, 0f).AddComponent<InstantiatingNewExplosionObjects>();
 		barrels.explosionPrefab = barrel;
 		barrels.timeLimit = 4f;
@@ -272,10 +272,10 @@ public static class Scenes
 		return prefab;
 	}
 
-	static void Scroll (GameObject obj, float speed)
+	static void Scroll (GameObject obj)
 	{
 		ObjectMovementScript movement = obj.AddComponent<ObjectMovementScript>();
-		movement.moveSpeed = speed;
+		movement.moveSpeed = 0.5f;
 		movement.direction = -1;
 	}
 
@@ -299,7 +299,7 @@ public static class Scenes
 	static GameObject Obstacle (string name, string tag)
 	{
 		GameObject obstacle = Prefab(name, tag, 0, 5f, 1.2f, 0.3f);
-		Scroll(obstacle, 0.5f);
+		Scroll(obstacle);
 		DeactivatingHurdles deactivating = obstacle.AddComponent<DeactivatingHurdles>();
 		deactivating.targetXPos = -5f;
 		deactivating.resetXPos = 5f;
@@ -309,7 +309,7 @@ public static class Scenes
 	static ResettingBackGround Background (string name, float x)
 	{
 		GameObject piece = Make(name, x, 0f);
-		Scroll(piece, 0.5f);
+		Scroll(piece);
 		piece.AddComponent<SpriteRenderer>().sprite = new Sprite("path");
 		DifferentPaths paths = piece.AddComponent<DifferentPaths>();
 		paths.targetXPos = -8f;

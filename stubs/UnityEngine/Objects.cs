@@ -163,7 +163,6 @@ namespace UnityEngine
 		internal override bool destroyed { get { return gameObject.destroyed; } }
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public Collider2D collider2D { get { return gameObject.collider2D; } }
 
