@@ -81,11 +81,12 @@ public static class Commands
 			if (Input.touchCount == 0)
 				continue;
 			Touch touch = Input.GetTouch(0);
-			touch.phase = TouchPhase.Stationary;
-			if (Input.GetTouch(0).phase == TouchPhase.Ended)
+			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 				Input.touches.Clear();
-			else
+			} else {
+				touch.phase = TouchPhase.Stationary;
 				Input.touches[0] = touch;
+			}
 		}
 	}
 
