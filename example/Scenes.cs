@@ -135,12 +135,12 @@ public static class Scenes
 		spawner.character3 = enemies[2];
 		spawner.character4 = enemies[3];
 
-		Tiger("tiger1", -2f).gameObject.SetActive(true);
+		Tiger("tiger1", -2f).SetActive(true);
 		InstantiateTiger tigers = Make("tigers", 0f, 0f).AddComponent<InstantiateTiger>();
 		tigers.Tigers = new GameObject[4];
 		tigers.instantionPos = new Transform[4];
 		for (int i = 0; i < 4; i++) {
-			tigers.Tigers[i] = Tiger("tiger" + (i + 2), 0f).gameObject;
+			tigers.Tigers[i] = Tiger("tiger" + (i + 2), 0f);
 			tigers.instantionPos[i] = Make("tigerSpawn" + (i + 1), -3.5f, -2f).transform;
 		}
 		tigers.failedToSaveTigerText = TextAnimator("FAILEDTOSAVETIGER", 0f, 0.5f);
@@ -279,7 +279,7 @@ public static class Scenes
 		movement.direction = -1;
 	}
 
-	static TigerHealth Tiger (string name, float x)
+	static GameObject Tiger (string name, float x)
 	{
 		GameObject tiger = Prefab(name, "Tiger", TigerLayer, x, -2f, 0.4f);
 		TigerMovement walk = tiger.AddComponent<TigerMovement>();
@@ -293,7 +293,7 @@ public static class Scenes
 		health.backSpeed = 1f;
 		health.anim = tiger.GetComponent<Animator>();
 		health.tigetMoveScript = walk;
-		return health;
+		return tiger;
 	}
 
 	static GameObject Obstacle (string name, string tag)
