@@ -65,6 +65,12 @@ public static class Commands
 			if (words.Length < 2 || !bool.TryParse(words[1], out value))
 				throw new FormatException(words[0] + " needs true or false");
 			return () => Engine.SendToAll(words[0] == "focus" ? "OnApplicationFocus" : "OnApplicationPause", value);
+		case "screen":
+			int width = (int)Number(words, 1), height = (int)Number(words, 2);
+			return () => {
+				Screen.width = width;
+				Screen.height = height;
+			};
 		case "show":
 			return Show;
 		}

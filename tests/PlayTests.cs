@@ -266,7 +266,7 @@ public class PlayTests
 		float[] bars = { 100f, 150f, 250f, 250f };
 		for (int i = 0; i < widths.Length; i++) {
 			Play.Start();
-			Screen.width = widths[i];
+			Play.Run("screen " + widths[i] + " 480");
 			Engine.Load("gamePlay");
 			Play.Run("wait 0.1");
 			Assert.Equal(buttons[i], Play.Find<GUITexture>("fireButton").pixelInset.width);
