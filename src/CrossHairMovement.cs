@@ -23,7 +23,7 @@ public class CrossHairMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Application.isEditor	|| Application.platform == RuntimePlatform.WSAPlayerX64 ||	Application.platform == RuntimePlatform.WSAPlayerX86 || 
-		    Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer	|| Application.platform == RuntimePlatform.WindowsEditor	|| Application.platform == RuntimePlatform.WindowsPlayer	) 
+		    Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer	|| Application.platform == RuntimePlatform.WindowsEditor	|| Application.platform == RuntimePlatform.WindowsPlayer	|| Application.platform == RuntimePlatform.LinuxPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer || Application.platform == RuntimePlatform.OSXWebPlayer) 
 		{
 			// Desktop path: the target is the mouse as a screen fraction, e.g. x = 480 on a
 			// 960-wide screen gives 0.5.

@@ -29,7 +29,7 @@ public class FireAndReloadButtonScript : MonoBehaviour {
 			Application.platform == RuntimePlatform.OSXEditor 
 			|| Application.platform == RuntimePlatform.OSXPlayer 
 			|| Application.platform == RuntimePlatform.WindowsEditor 
-			|| Application.platform == RuntimePlatform.WindowsPlayer) {
+			|| Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.LinuxPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer || Application.platform == RuntimePlatform.OSXWebPlayer) {
 
 			//Fire section
 

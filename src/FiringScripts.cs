@@ -20,9 +20,6 @@ public class FiringScripts : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		// Reserve ammo is reset from maxAmmo every frame, so a reload never draws it down for
-		// long.
-		TOTALAMMOLEFT = maxAmmo;
 		tempPos = crossHair.position;
 		if(NOOFBULLETS <= 0)
 		{

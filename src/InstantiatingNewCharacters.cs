@@ -71,8 +71,8 @@ public class InstantiatingNewCharacters : MonoBehaviour {
 		
 		while (tempVar == tempVar1) {
 			tempVar1 = Random.Range(1, 5);
-			tempVar = tempVar1;
 		}
+		tempVar = tempVar1;
 
 		switch (tempVar1) {
 			case 1: Instantiate (character1, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);

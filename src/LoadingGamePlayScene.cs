@@ -8,11 +8,11 @@ public class LoadingGamePlayScene : MonoBehaviour {
 		}
 	
 	/// <summary>
-	/// Desktop and Metro players advance on any held left mouse button, so the load starts on the
-	/// first frame the button is down.
+	/// Desktop, web and Metro players advance on any held left mouse button, so the load starts on
+	/// the first frame the button is down.
 	/// </summary>
 	void  Update (){
-if(Application.platform == RuntimePlatform.MetroPlayerX64 || Application.platform == RuntimePlatform.MetroPlayerX86 || Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer)
+if(Application.platform == RuntimePlatform.MetroPlayerX64 || Application.platform == RuntimePlatform.MetroPlayerX86 || Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.LinuxPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer || Application.platform == RuntimePlatform.OSXWebPlayer)
 		{
 			if(Input.GetMouseButton(0))
 			{

@@ -33,7 +33,7 @@ if(Input.GetKeyDown (KeyCode.Escape)) {
 			Application.Quit();}
 
 // While the mouse is held, a button under the pointer shows its pressed texture.
-if(Application.platform == RuntimePlatform.WindowsWebPlayer ||  Application.platform == RuntimePlatform.LinuxPlayer || Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer){
+if(Application.platform == RuntimePlatform.WindowsWebPlayer ||  Application.platform == RuntimePlatform.LinuxPlayer || Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer || Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsPlayer){
 			if(Input.GetMouseButton(0)){
 		
 			if(playButton.HitTest(Input.mousePosition)){

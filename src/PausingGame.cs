@@ -51,7 +51,7 @@ public class PausingGame : MonoBehaviour {
 			|| Application.platform == RuntimePlatform.OSXEditor 
 			|| Application.platform == RuntimePlatform.OSXPlayer 
 			|| Application.platform == RuntimePlatform.WindowsEditor 
-			|| Application.platform == RuntimePlatform.WindowsPlayer) {
+			|| Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.LinuxPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer || Application.platform == RuntimePlatform.OSXWebPlayer) {
 			
 			//starting section
 			if (Input.GetMouseButtonDown (0)) {

@@ -67,6 +67,13 @@ public class MenuTests
 		Assert.Equal("tutorial", Application.loadedLevelName);
 		Play.Run("touch 10 10 Ended");
 		Assert.Equal("gamePlay", Application.loadedLevelName);
+		// The Linux player, which the menu serves, gets in and plays with mouse and keys.
+		Play.Start("tutorial");
+		Play.Run("platform LinuxPlayer", "down 10 10", "mouse 200 240", "wait 0.2", "key Space");
+		Assert.Equal(0.25f, GameObject.Find("crossHair").transform.position.x, 2);
+		Assert.Equal(4, FiringScripts.NOOFBULLETS);
+		Play.Run("key Escape", "down 400 288", "up 400 288");
+		Assert.False(PausingGame.GamePausedBool);
 	}
 
 	[Fact]

@@ -53,6 +53,8 @@ public class PlayTests
 		Play.Run("wait 0.02", "key R");
 		Assert.Equal("5", Play.Find<TextMesh>("bulletsLeft").text);
 		Assert.Contains("sound reload", Play.Printed());
+		Play.Run("wait 0.1");
+		Assert.Equal("/45", Play.Find<TextMesh>("totalAmmo").text);
 	}
 
 	[Fact]

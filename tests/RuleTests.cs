@@ -12,10 +12,9 @@ public class RuleTests
 		int[][] cases = { new[] { 0, 50, 5, 45 }, new[] { 2, 50, 5, 47 }, new[] { 0, 3, 3, 0 }, new[] { 2, 1, 3, 0 }, new[] { 2, 0, 2, 0 }, new[] { 5, 50, 5, 50 } };
 		Play.Start("gamePlay");
 		Play.Run("wait 0.1");
-		FiringScripts gun = Play.Find<FiringScripts>("gun");
 		foreach (int[] c in cases) {
 			FiringScripts.NOOFBULLETS = c[0];
-			gun.maxAmmo = c[1];
+			FiringScripts.TOTALAMMOLEFT = c[1];
 			Play.Printed();
 			Play.Run("key R");
 			Assert.Equal(c[2], FiringScripts.NOOFBULLETS);
