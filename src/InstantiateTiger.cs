@@ -2,14 +2,14 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Tracks tigers left. Each time InstatiateNewTiger is raised, one tiger is lost, the health bar
+/// Tracks tigers left. Each time InstantiateNewTiger is raised, one tiger is lost, the health bar
 /// shrinks and the next tiger prefab appears.
 /// </summary>
 public class InstantiateTiger : MonoBehaviour {
 
 	public static int NOOFTIGERSLEFT = 5;
 
-	public static bool InstatiateNewTiger;
+	public static bool InstantiateNewTiger;
 	public GameObject[] Tigers;
 	public Transform[] instantionPos;
 
@@ -48,7 +48,7 @@ public class InstantiateTiger : MonoBehaviour {
 
 		// The flag is consumed once and cleared below, so several raises within one frame count as
 		// one loss.
-		if (InstatiateNewTiger) {
+		if (InstantiateNewTiger) {
 			NOOFTIGERSLEFT--;
 			
 			if(NOOFTIGERSLEFT==4){
@@ -82,7 +82,7 @@ public class InstantiateTiger : MonoBehaviour {
 				
 			}
 
-			InstatiateNewTiger = false;
+			InstantiateNewTiger = false;
 			
 		}
 	}

@@ -40,7 +40,7 @@ public class TigerHealth : MonoBehaviour {
 			HEALTH = 0;
 			dead = true;
 			// Asks for the next tiger once.
-			InstantiateTiger.InstatiateNewTiger = true;
+			InstantiateTiger.InstantiateNewTiger = true;
 			ExecuteOnce = false;
 		}
 		// While dead, it is pinned to fallYPos and slides left until it passes outXPos, then it is
