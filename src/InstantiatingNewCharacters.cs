@@ -25,7 +25,7 @@ public class InstantiatingNewCharacters : MonoBehaviour {
 
 	bool increaseLevel;
 
-	int tempVar;
+	int lastCharacterNo;
 
 
 	// Use this for initialization
@@ -67,14 +67,14 @@ public class InstantiatingNewCharacters : MonoBehaviour {
 		
 		yield return new WaitForSeconds (0.5f);
 		// Gives 1 to 4, one per character prefab.
-		int tempVar1 =  Random.Range (1, 5);
+		int characterNo =  Random.Range (1, 5);
 		
-		while (tempVar == tempVar1) {
-			tempVar1 = Random.Range(1, 5);
+		while (lastCharacterNo == characterNo) {
+			characterNo = Random.Range(1, 5);
 		}
-		tempVar = tempVar1;
+		lastCharacterNo = characterNo;
 
-		switch (tempVar1) {
+		switch (characterNo) {
 			case 1: Instantiate (character1, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
 			break;
 			
