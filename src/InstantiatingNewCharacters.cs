@@ -75,16 +75,16 @@ public class InstantiatingNewCharacters : MonoBehaviour {
 		lastCharacterNo = characterNo;
 
 		switch (characterNo) {
-			case 1: Instantiate (character1, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			case 1: Instantiate (character1, transform.position, Quaternion.identity);
 			break;
 			
-			case 2: Instantiate(character2, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			case 2: Instantiate(character2, transform.position, Quaternion.identity);
 			break;
 			
-			case 3: Instantiate(character3, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			case 3: Instantiate(character3, transform.position, Quaternion.identity);
 			break;
 			
-			case 4: Instantiate(character4, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			case 4: Instantiate(character4, transform.position, Quaternion.identity);
 			break;
 		}
 
