@@ -11,7 +11,7 @@ public class CrossHairMovement : MonoBehaviour {
 	public float minY;
 	public float maxY;
 
-	Vector3 tempVec = new Vector3(1,1,0);
+	Vector3 smoothVelocity = new Vector3(1,1,0);
 
 	private float crossHairMoveSpeed;
 	// Use this for initialization
@@ -49,8 +49,8 @@ public class CrossHairMovement : MonoBehaviour {
 		else if(tempPos.y <minY)
 			tempPos.y = minY;
 		
-		// tempVec is SmoothDamp's velocity state and must persist between frames. 0.01 s smoothing
-		// makes the follow nearly instant.
-		transform.position = Vector3.SmoothDamp (transform.position, tempPos, ref tempVec, 0.01f);
+		// smoothVelocity is SmoothDamp's velocity state and must persist between frames. 0.01 s
+		// smoothing makes the follow nearly instant.
+		transform.position = Vector3.SmoothDamp (transform.position, tempPos, ref smoothVelocity, 0.01f);
 	}
 }

@@ -21,8 +21,8 @@ public class InstantiateTiger : MonoBehaviour {
 	public Animator failedToSaveTigerText;
 	public Animator hurryUpSave;
 
-	private float timeLimit1;
-	private float timeCounter1;
+	private float tigerSoundTimeLimit;
+	private float tigerSoundTimeCounter;
 	
 
 	// Use this for initialization
@@ -32,18 +32,18 @@ public class InstantiateTiger : MonoBehaviour {
 		maxHealthWidth = tempRect.width;
 		// Statics keep their value across scene loads, so the count is reset for each game.
 		NOOFTIGERSLEFT = 5;
-		timeLimit1 = 5.0f;
+		tigerSoundTimeLimit = 5.0f;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		noTiger = NOOFTIGERSLEFT;
-		timeCounter1 += Time.deltaTime;
+		tigerSoundTimeCounter += Time.deltaTime;
 
 		// Plays the tiger sound every 5 seconds while any tigers remain.
-		if (timeCounter1 >= timeLimit1 && NOOFTIGERSLEFT>0) {
+		if (tigerSoundTimeCounter >= tigerSoundTimeLimit && NOOFTIGERSLEFT>0) {
 			SoundScript.Instance.PlayTigerClip();
-			timeCounter1 = 0.0f;
+			tigerSoundTimeCounter = 0.0f;
 		}
 
 		// The flag is consumed once and cleared below, so several raises within one frame count as
