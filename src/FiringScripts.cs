@@ -62,13 +62,13 @@ public class FiringScripts : MonoBehaviour {
 				{
 				   // Top up only the missing rounds: with 5 max and 2 left, 3 come from reserve,
 				   // or all the reserve if less.
-				   int tempInt = maxBullets - NOOFBULLETS;
-				   if(TOTALAMMOLEFT >= tempInt)
+				   int missingBullets = maxBullets - NOOFBULLETS;
+				   if(TOTALAMMOLEFT >= missingBullets)
 				   {
-						NOOFBULLETS += tempInt;
-						TOTALAMMOLEFT -= tempInt;
+						NOOFBULLETS += missingBullets;
+						TOTALAMMOLEFT -= missingBullets;
 				   }
-				   else if(TOTALAMMOLEFT < tempInt && TOTALAMMOLEFT > 0)
+				   else if(TOTALAMMOLEFT < missingBullets && TOTALAMMOLEFT > 0)
 				   {
 						NOOFBULLETS += TOTALAMMOLEFT;	
 						TOTALAMMOLEFT = 0;
