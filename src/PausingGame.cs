@@ -85,7 +85,7 @@ public class PausingGame : MonoBehaviour {
 					} else if (restartButton.HitTest (Input.mousePosition)) {
 						// WaitForSeconds uses scaled time. This reload can finish only after
 						// pauseGame below restores timeScale.
-						StartCoroutine(waitForfewSec());
+						StartCoroutine(waitForFewSec());
 						pauseGame ();
 						
 					}
@@ -125,7 +125,7 @@ public class PausingGame : MonoBehaviour {
 						pauseGame ();
 						
 					} else if (restartButton.HitTest (touch.position)) {
-						StartCoroutine(waitForfewSec());
+						StartCoroutine(waitForFewSec());
 						pauseGame ();
 						
 					}
@@ -137,7 +137,7 @@ public class PausingGame : MonoBehaviour {
 		}
 		}
 
-	IEnumerator waitForfewSec(){
+	IEnumerator waitForFewSec(){
 			yield return new WaitForSeconds(0.05f);
 			Application.LoadLevel(Application.loadedLevelName);
 	}
