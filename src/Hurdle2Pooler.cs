@@ -71,7 +71,6 @@ public class Hurdle2Pooler : MonoBehaviour {
 		// A grown object is not deactivated, unlike the ones made in Start. Null comes back only
 		// when willGrow is false and every object is active.
 		if (willGrow) {
-			int temp = Random.Range (1,3);
 			GameObject obj = (GameObject)Instantiate(pooledObject);
 			obj.transform.parent = parent;
 			pooledObjects.Add(obj);
@@ -90,7 +89,6 @@ public class Hurdle2Pooler : MonoBehaviour {
 		}
 		
 		if (willGrow) {
-			int temp = Random.Range (1,3);
 			GameObject obj = (GameObject)Instantiate(pooledObject1);
 			obj.transform.parent = parent;
 			pooledListObject1.Add(obj);
@@ -108,7 +106,6 @@ public class Hurdle2Pooler : MonoBehaviour {
 		}
 		
 		if (willGrow) {
-			int temp = Random.Range (1,3);
 			GameObject obj = (GameObject)Instantiate(pooledObject2);
 			obj.transform.parent = parent;
 			pooledListObject2.Add(obj);

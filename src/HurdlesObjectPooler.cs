@@ -42,7 +42,6 @@ public class HurdlesObjectPooler : MonoBehaviour {
 		
 		// With willGrow the pool never returns null; it adds an object and keeps it.
 		if (willGrow) {
-			int temp = Random.Range (1,3);
 			GameObject obj = (GameObject)Instantiate(pooledObject);
 			obj.transform.parent = parent;
 			pooledObjects.Add(obj);
