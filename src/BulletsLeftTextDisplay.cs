@@ -7,7 +7,7 @@ public class BulletsLeftTextDisplay : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		noOfBullets.text = string.Empty + FiringScripts.NOOFBULLETS;
+		noOfBullets.text = "" + FiringScripts.NOOFBULLETS;
 		totalAmmo.text = "/" + FiringScripts.TOTALAMMOLEFT;
 
 	}
@@ -16,7 +16,7 @@ public class BulletsLeftTextDisplay : MonoBehaviour {
 	void Update () {
 
 		// Refreshed every frame, because firing and reloading change the statics elsewhere.
-		noOfBullets.text = string.Empty + FiringScripts.NOOFBULLETS;
+		noOfBullets.text = "" + FiringScripts.NOOFBULLETS;
 		totalAmmo.text = "/" + FiringScripts.TOTALAMMOLEFT;
 
 	}

@@ -16,7 +16,7 @@ public class ScoreCalculator : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		scoreText.text = string.Empty + PlayerScore;
+		scoreText.text = "" + PlayerScore;
 		
 	}
 }

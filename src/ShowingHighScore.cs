@@ -24,8 +24,8 @@ public class ShowingHighScore : MonoBehaviour {
 			previousHighScore = PlayerPrefs.GetInt("HighScore",0);
 		}
 
-			score.text = string.Empty + currentScore;
-			highScore.text = string.Empty + previousHighScore;
+			score.text = "" + currentScore;
+			highScore.text = "" + previousHighScore;
 
 	}
 }
