@@ -4,7 +4,7 @@ public class CameraAspectRatio : MonoBehaviour
 {
     void Awake()
     {
-        // Forces a 4:3 aspect, because 1.3333334 is 4/3, whatever the screen's shape.
-        Camera.main.aspect = 1.3333334f;
+        // Forces a 4:3 aspect, whatever the screen's shape.
+        Camera.main.aspect = 4f / 3f;
     }
 }
