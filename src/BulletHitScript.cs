@@ -73,7 +73,7 @@ public class BulletHitScript : MonoBehaviour {
 		{
 			anim.SetBool("Blood2",true);
 		}
-		else if(noOfBulletsHit >=3)
+		else if(noOfBulletsHit >= maxBulletsHit)
 		{
 			// Disabling the collider keeps later overlap checks from finding this enemy again.
 			gameObject.collider2D.enabled = false;
